@@ -21,7 +21,7 @@ namespace Script_Manager
         /// <summary>
         /// Read once, when the class is first used, from the running application's product version.
         /// </summary>
-        public static string Version = Application.ProductVersion.ToString();
+        public static string Version = Application.ProductVersion;
         public static string Date = "January 4th, 2016";
 
         public About()
