@@ -34,7 +34,7 @@ namespace Script_Manager
                 "Release Date: " + Date;
 
             // Uses Click, not LinkClicked, so a click anywhere on the label starts the process.
-            siteLabel.Click += (i, ie) =>
+            siteLabel.Click += (sender, e) =>
             {
                 Process.Start("http://scripts.example/");
             };

@@ -30,7 +30,7 @@ namespace Script_Manager
 
             // FileOk fires only when the dialog accepts a file. The filter admits only that
             // executable name, so Confirm is enabled only after a real selection.
-            fileDialog.FileOk += (i, e) =>
+            fileDialog.FileOk += (sender, e) =>
             {
                 locationTextBox.Text = fileDialog.FileName;
                 confirmButton.Enabled = true;
