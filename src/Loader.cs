@@ -17,7 +17,7 @@ namespace Script_Manager
         private IContainer components;
         private DevComponents.DotNetBar.ButtonX browseButton;
         private DevComponents.DotNetBar.Controls.TextBoxX locationTextBox;
-        private DevComponents.DotNetBar.LabelX labelX1;
+        private DevComponents.DotNetBar.LabelX locationLabel;
         private OpenFileDialog fileDialog;
         private DevComponents.DotNetBar.ButtonX confirmButton;
         private DevComponents.DotNetBar.StyleManager styleManager;
@@ -76,7 +76,7 @@ namespace Script_Manager
             this.components = new Container();
             this.browseButton = new DevComponents.DotNetBar.ButtonX();
             this.locationTextBox = new DevComponents.DotNetBar.Controls.TextBoxX();
-            this.labelX1 = new DevComponents.DotNetBar.LabelX();
+            this.locationLabel = new DevComponents.DotNetBar.LabelX();
             this.fileDialog = new OpenFileDialog();
             this.confirmButton = new DevComponents.DotNetBar.ButtonX();
             this.styleManager = new DevComponents.DotNetBar.StyleManager(this.components);
@@ -103,14 +103,14 @@ namespace Script_Manager
             this.locationTextBox.Size = new Size(526, 20);
             this.locationTextBox.TabIndex = 4;
 
-            this.labelX1.BackColor = Color.White;
-            this.labelX1.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.labelX1.ForeColor = Color.Black;
-            this.labelX1.Location = new Point(12, 12);
-            this.labelX1.Name = "labelX1";
-            this.labelX1.Size = new Size(75, 23);
-            this.labelX1.TabIndex = 3;
-            this.labelX1.Text = "BoL Path:";
+            this.locationLabel.BackColor = Color.White;
+            this.locationLabel.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.locationLabel.ForeColor = Color.Black;
+            this.locationLabel.Location = new Point(12, 12);
+            this.locationLabel.Name = "locationLabel";
+            this.locationLabel.Size = new Size(75, 23);
+            this.locationLabel.TabIndex = 3;
+            this.locationLabel.Text = "BoL Path:";
 
             this.fileDialog.FileName = "BoL Studio.exe";
             this.fileDialog.Filter = "BoL|BoL Studio.exe";
@@ -135,7 +135,7 @@ namespace Script_Manager
             this.Controls.Add(this.confirmButton);
             this.Controls.Add(this.browseButton);
             this.Controls.Add(this.locationTextBox);
-            this.Controls.Add(this.labelX1);
+            this.Controls.Add(this.locationLabel);
             this.DoubleBuffered = true;
             this.FormBorderStyle = FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;
